@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using stdole;
+using Font = System.Drawing.Font;
 
 namespace AxControlsLib
 {

@@ -206,6 +206,12 @@ namespace AxControlsLib{
             this.nTo = nTo;
         }
     }
+    
+    public delegate void _IEffectEvents_ContextMenuEventHandler(object sender, _IEffectEvents_ContextMenuEvent e);
+    
+    public delegate void _IEffectEvents_SelectionChangedEventHandler(object sender, _IEffectEvents_SelectionChangedEvent e);
+    
+    public delegate void _IEffectEvents_OrderChangedEventHandler(object sender, _IEffectEvents_OrderChangedEvent e);
 
 
     /// <summary>
@@ -884,4 +890,381 @@ namespace AxControlsLib{
             }
         }
     }
+
+    /// <summary>
+    /// Redo button. Its class id is not known: this one is new, made for this wrapper.
+    /// </summary>
+    [System.Windows.Forms.AxHost.ClsidAttribute("{46a8c972-fe07-4b9b-9d8b-dc1d3ae0788c}")][System.ComponentModel.DefaultEvent("ButtonPressed")][System.ComponentModel.DesignTimeVisible(true)]public  class AxRedoButton : System.Windows.Forms.AxHost {
+        
+        private ControlsLib.IRedoButton ocx;
+        
+        private AxRedoButtonEventMulticaster eventMulticaster;
+        
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        
+        public AxRedoButton() : 
+                base("46a8c972-fe07-4b9b-9d8b-dc1d3ae0788c") {
+        }
+        
+        private System.EventHandler buttonPressedHandler;
+
+        public event System.EventHandler ButtonPressed {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add {
+                this.buttonPressedHandler += value;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove {
+                this.buttonPressedHandler -= value;
+            }
+        }
+        
+        protected override void CreateSink() {
+            try {
+                this.eventMulticaster = new AxRedoButtonEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(ControlsLib._IRedoButtonEvents));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void DetachSink() {
+            try {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void AttachInterfaces() {
+            try {
+                this.ocx = ((ControlsLib.IRedoButton)(this.GetOcx()));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        internal void RaiseOnButtonPressed(object sender, System.EventArgs e) {
+            if ((this.buttonPressedHandler != null)) {
+                this.buttonPressedHandler(sender, e);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Pause button. Its class id is not known: this one is new, made for this wrapper.
+    /// </summary>
+    [System.Windows.Forms.AxHost.ClsidAttribute("{b0d99494-f8a8-4dd6-a5c7-85652babe1b7}")][System.ComponentModel.DefaultEvent("ButtonPressed")][System.ComponentModel.DesignTimeVisible(true)]public  class AxPauseButton : System.Windows.Forms.AxHost {
+        
+        private ControlsLib.IPauseButton ocx;
+        
+        private AxPauseButtonEventMulticaster eventMulticaster;
+        
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        
+        public AxPauseButton() : 
+                base("b0d99494-f8a8-4dd6-a5c7-85652babe1b7") {
+        }
+        
+        private System.EventHandler buttonPressedHandler;
+
+        public event System.EventHandler ButtonPressed {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add {
+                this.buttonPressedHandler += value;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove {
+                this.buttonPressedHandler -= value;
+            }
+        }
+        
+        protected override void CreateSink() {
+            try {
+                this.eventMulticaster = new AxPauseButtonEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(ControlsLib._IPauseButtonEvents));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void DetachSink() {
+            try {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void AttachInterfaces() {
+            try {
+                this.ocx = ((ControlsLib.IPauseButton)(this.GetOcx()));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        internal void RaiseOnButtonPressed(object sender, System.EventArgs e) {
+            if ((this.buttonPressedHandler != null)) {
+                this.buttonPressedHandler(sender, e);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Delete button. Its class id is not known: this one is new, made for this wrapper.
+    /// </summary>
+    [System.Windows.Forms.AxHost.ClsidAttribute("{da230f54-0199-4730-b9cc-448f34ab8073}")][System.ComponentModel.DefaultEvent("ButtonPressed")][System.ComponentModel.DesignTimeVisible(true)]public  class AxDeleteButton : System.Windows.Forms.AxHost {
+        
+        private ControlsLib.IDeleteButton ocx;
+        
+        private AxDeleteButtonEventMulticaster eventMulticaster;
+        
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        
+        public AxDeleteButton() : 
+                base("da230f54-0199-4730-b9cc-448f34ab8073") {
+        }
+        
+        private System.EventHandler buttonPressedHandler;
+
+        public event System.EventHandler ButtonPressed {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add {
+                this.buttonPressedHandler += value;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove {
+                this.buttonPressedHandler -= value;
+            }
+        }
+        
+        protected override void CreateSink() {
+            try {
+                this.eventMulticaster = new AxDeleteButtonEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(ControlsLib._IDeleteButtonEvents));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void DetachSink() {
+            try {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void AttachInterfaces() {
+            try {
+                this.ocx = ((ControlsLib.IDeleteButton)(this.GetOcx()));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        internal void RaiseOnButtonPressed(object sender, System.EventArgs e) {
+            if ((this.buttonPressedHandler != null)) {
+                this.buttonPressedHandler(sender, e);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Browse button. Its class id is not known: this one is new, made for this wrapper.
+    /// </summary>
+    [System.Windows.Forms.AxHost.ClsidAttribute("{c3f1d412-0c6c-4896-87df-9b4ec735295f}")][System.ComponentModel.DefaultEvent("ButtonPressed")][System.ComponentModel.DesignTimeVisible(true)]public  class AxBrowseButton : System.Windows.Forms.AxHost {
+        
+        private ControlsLib.IBrowseButton ocx;
+        
+        private AxBrowseButtonEventMulticaster eventMulticaster;
+        
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        
+        public AxBrowseButton() : 
+                base("c3f1d412-0c6c-4896-87df-9b4ec735295f") {
+        }
+        
+        private System.EventHandler buttonPressedHandler;
+
+        public event System.EventHandler ButtonPressed {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add {
+                this.buttonPressedHandler += value;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove {
+                this.buttonPressedHandler -= value;
+            }
+        }
+        
+        protected override void CreateSink() {
+            try {
+                this.eventMulticaster = new AxBrowseButtonEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(ControlsLib._IBrowseButtonEvents));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void DetachSink() {
+            try {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void AttachInterfaces() {
+            try {
+                this.ocx = ((ControlsLib.IBrowseButton)(this.GetOcx()));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        internal void RaiseOnButtonPressed(object sender, System.EventArgs e) {
+            if ((this.buttonPressedHandler != null)) {
+                this.buttonPressedHandler(sender, e);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Save button. Its class id is not known: this one is new, made for this wrapper.
+    /// </summary>
+    [System.Windows.Forms.AxHost.ClsidAttribute("{c50a42c3-325a-4f1b-b148-ffe5da98a477}")][System.ComponentModel.DefaultEvent("ButtonPressed")][System.ComponentModel.DesignTimeVisible(true)]public  class AxSaveButton : System.Windows.Forms.AxHost {
+        
+        private ControlsLib.ISaveButton ocx;
+        
+        private AxSaveButtonEventMulticaster eventMulticaster;
+        
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        
+        public AxSaveButton() : 
+                base("c50a42c3-325a-4f1b-b148-ffe5da98a477") {
+        }
+        
+        private System.EventHandler buttonPressedHandler;
+
+        public event System.EventHandler ButtonPressed {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add {
+                this.buttonPressedHandler += value;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove {
+                this.buttonPressedHandler -= value;
+            }
+        }
+        
+        protected override void CreateSink() {
+            try {
+                this.eventMulticaster = new AxSaveButtonEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(ControlsLib._ISaveButtonEvents));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void DetachSink() {
+            try {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void AttachInterfaces() {
+            try {
+                this.ocx = ((ControlsLib.ISaveButton)(this.GetOcx()));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        internal void RaiseOnButtonPressed(object sender, System.EventArgs e) {
+            if ((this.buttonPressedHandler != null)) {
+                this.buttonPressedHandler(sender, e);
+            }
+        }
+    }
+
+
+    /// <summary>
+    /// Cube control. Its class id is not known: this one is new, made for this wrapper.
+    /// </summary>
+    [System.Windows.Forms.AxHost.ClsidAttribute("{7b396f52-9fac-479b-a723-413b71c49cc3}")][System.ComponentModel.DefaultEvent("DimensionsChanged")][System.ComponentModel.DesignTimeVisible(true)]public  class AxCube : System.Windows.Forms.AxHost {
+        
+        private ControlsLib.ICube ocx;
+        
+        private AxCubeEventMulticaster eventMulticaster;
+        
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        
+        public AxCube() : 
+                base("7b396f52-9fac-479b-a723-413b71c49cc3") {
+        }
+        
+        private _ICubeEvents_DimensionsChangedEventHandler dimensionsChangedHandler;
+
+        public event _ICubeEvents_DimensionsChangedEventHandler DimensionsChanged {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add {
+                this.dimensionsChangedHandler += value;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove {
+                this.dimensionsChangedHandler -= value;
+            }
+        }
+        
+        protected override void CreateSink() {
+            try {
+                this.eventMulticaster = new AxCubeEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(ControlsLib._ICubeEvents));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void DetachSink() {
+            try {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        protected override void AttachInterfaces() {
+            try {
+                this.ocx = ((ControlsLib.ICube)(this.GetOcx()));
+            }
+            catch (System.Exception ) {
+            }
+        }
+        
+        internal void RaiseOnDimensionsChanged(object sender, _ICubeEvents_DimensionsChangedEvent e) {
+            if ((this.dimensionsChangedHandler != null)) {
+                this.dimensionsChangedHandler(sender, e);
+            }
+        }
+    }
+    
+    public class _ICubeEvents_DimensionsChangedEvent {
+        
+        public float fWidth;
+        
+        public float fDepth;
+        
+        public float fHeight;
+        public _ICubeEvents_DimensionsChangedEvent(float fWidth, float fDepth, float fHeight) {
+            this.fWidth = fWidth;
+            this.fDepth = fDepth;
+            this.fHeight = fHeight;
+        }
+    }
+    
+    public delegate void _ICubeEvents_DimensionsChangedEventHandler(object sender, _ICubeEvents_DimensionsChangedEvent e);
 }

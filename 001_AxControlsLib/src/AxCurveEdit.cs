@@ -387,4 +387,6 @@ namespace AxControlsLib
             this.nMasterPoint = nMasterPoint;
         }
     }
+
+    public delegate void _ICurveEditEvents_MasterPointChangedEventHandler(object sender, _ICurveEditEvents_MasterPointChangedEvent e);
 }

@@ -231,4 +231,6 @@ namespace AxControlsLib
             this.bStatus = bStatus;
         }
     }
+
+    public delegate void _IDropSelectEvents_SelectionChangedEventHandler(object sender, _IDropSelectEvents_SelectionChangedEvent e);
 }
