@@ -216,11 +216,7 @@ namespace DraleVik
 					Xrt.DtdProcessing = DtdProcessing.Prohibit;
                     serializer = new XmlSerializer(typeof(XmlRequireInfo));
                     RequireInfo = (XmlRequireInfo)serializer.Deserialize(Xrt);
-
-					if(RequireInfo.MultipleNetCards == 1)
-					{
-						check_network.Enabled = true;
-					}
+                    Xrt.Close();
 
 					if((RequireInfo.UpdateVersion != null) && (RequireInfo.UpdateVersion != Application.ProductVersion) && (RequireInfo.UpdateVersion.Trim() != ""))
 					{
@@ -279,6 +275,12 @@ namespace DraleVik
 		private void DownloadUpdates_Complete (object sender, RunWorkerCompletedEventArgs e)
 		{
 			SetAuthServer();
+
+			// The card watch timer is started here, on the window's thread, where its ticks arrive.
+			if(RequireInfo.MultipleNetCards == 1)
+			{
+				check_network.Enabled = true;
+			}
 
       label5.Text = Application.ProductVersion;
 
@@ -1500,6 +1502,7 @@ namespace DraleVik
 
         XmlSerializer serializer = new XmlSerializer(typeof(UserLogin));
         Login = (UserLogin)serializer.Deserialize(myXpage);
+        myXpage.Close();
 
 	            
 				if(Login.AuthResult == "Ok")
@@ -1575,6 +1578,7 @@ namespace DraleVik
 
         XmlSerializer serializer = new XmlSerializer(typeof(UserLogin));
         Login = (UserLogin)serializer.Deserialize(myXpage);
+        myXpage.Close();
 
 				if(Login.AuthResult == "Ok")
 				{
@@ -1777,6 +1781,7 @@ namespace DraleVik
 						
             XmlSerializer serializer = new XmlSerializer(typeof(ChangePassReponse));
             ChangePassReponse PassChangeRes = (ChangePassReponse)serializer.Deserialize(xread);
+            xread.Close();
 
 						if((PassChangeRes != null) && (PassChangeRes.Result == 1))
 						{
@@ -1823,6 +1828,7 @@ namespace DraleVik
           xread.DtdProcessing = DtdProcessing.Prohibit;
           XmlSerializer serializer = new XmlSerializer(typeof(XmlTvList));
           XmlTvList TvList = (XmlTvList)serializer.Deserialize(xread);
+          xread.Close();
 
           if(TvList.ChannelInfo.Count > 0)
           {

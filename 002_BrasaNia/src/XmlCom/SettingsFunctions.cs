@@ -23,7 +23,7 @@ namespace XmlCom
 	/// </summary>
 	public class SettingsFunctions
 	{
-		public static string SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.xml");
+		private static string SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.xml");
 
 		public XmlSettings LoadSetings()
 		{
