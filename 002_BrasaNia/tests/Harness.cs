@@ -40,9 +40,15 @@ namespace DraleVik.Tests
 			owner.GetType().GetMethod(handler, All).Invoke(owner, new object[] { owner, EventArgs.Empty });
 		}
 
+		/// <summary>Brings the button's tab to the front, as a user would, and clicks it.</summary>
 		public static void Click(MainForm form, string button)
 		{
-			Get<Button>(form, button).PerformClick();
+			Button clicked = Get<Button>(form, button);
+			for (Control parent = clicked.Parent; parent != null; parent = parent.Parent)
+				if (parent is TabPage)
+					((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
+			Application.DoEvents();
+			clicked.PerformClick();
 			Idle(form);
 		}
 
