@@ -21,11 +21,6 @@ namespace System.Management
             get { object value; return Properties.TryGetValue(propertyName, out value) ? value : null; }
             set { Properties[propertyName] = value; }
         }
-
-        public override string ToString()
-        {
-            return string.Join(", ", Properties.Select(p => p.Key + "=" + (p.Value is Array ? string.Join(" ", ((Array)p.Value).Cast<object>()) : p.Value)));
-        }
     }
 
     public class ManagementObject : ManagementBaseObject
@@ -42,7 +37,7 @@ namespace System.Management
             this["Caption"] = card.Description;
             this["ServiceName"] = card.Name;
             this["MACAddress"] = string.Join(":", card.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")));
-            this["IPEnabled"] = card.OperationalStatus == OperationalStatus.Up && v4.Length > 0;
+            this["IPEnabled"] = v4.Length > 0;
             this["IPAddress"] = v4.Select(a => a.Address.ToString()).ToArray();
             this["IPSubnet"] = v4.Select(a => a.IPv4Mask == null ? "" : a.IPv4Mask.ToString()).ToArray();
             string[] gateways = ip.GatewayAddresses.Where(g => g.Address.AddressFamily == AddressFamily.InterNetwork).Select(g => g.Address.ToString()).ToArray();
@@ -58,9 +53,7 @@ namespace System.Management
 
         public ManagementBaseObject GetMethodParameters(string methodName)
         {
-            ManagementBaseObject parameters = new ManagementBaseObject();
-            parameters["__METHOD"] = methodName;
-            return parameters;
+            return new ManagementBaseObject();
         }
 
         /// <summary>
