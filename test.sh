@@ -29,7 +29,7 @@ status=0
 (cd 002_BrasaNia/tests/bin/Debug/net48 && PATH="$root/stubs/bin:$PATH" IEXPLORE_LOG="$work/iexplore.log" MONO_IOMAP=all \
     "$root/stubs/provider-net.sh" run mono "$runner" DraleVik.Tests.dll) | tee "$work/dralevik.log" || status=1
 
-pkill -f AuthServer.dll || true
+kill "$(cat "$work/authserver.pid")"
 stubs/provider-net.sh down
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$work/ax.log" "$work/dralevik.log" |
     awk '{ t += $1; f += $2 + $3; s += $4 } END { printf "xunit: %d passed, %d failed, %d skipped\n", t - f - s, f, s }'

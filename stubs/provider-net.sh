@@ -3,7 +3,8 @@
 # (where the auth server stand-in listens) and the client (one Ethernet card, the gateway as its
 # default route and its DNS). Nothing in them reaches beyond this machine.
 #   provider-net.sh up                 create both namespaces (again, if they exist)
-#   provider-net.sh server ACCOUNTS    (re)start the auth server stand-in in the gateway
+#   provider-net.sh server ACCOUNTS    (re)start the auth server stand-in in the gateway; its process
+#                                      id is kept in authserver.pid beside ACCOUNTS
 #   provider-net.sh run COMMAND...     run a command in the client namespace
 #   provider-net.sh down               remove both namespaces
 set -e
@@ -29,9 +30,15 @@ up)
     ;;
 server)
     accounts=$(readlink -f "$2")
-    pkill -f "AuthServer.dll" || true
+    pidfile=$(dirname "$accounts")/authserver.pid
+    # Stops only the server that an earlier start left beside this account file, by its id.
+    if [ -f "$pidfile" ] && grep -qs AuthServer.dll "/proc/$(cat "$pidfile")/cmdline"; then
+        kill "$(cat "$pidfile")"
+        tail --pid="$(cat "$pidfile")" -f /dev/null
+    fi
     dll=$here/AuthServer/bin/Debug/net10.0/AuthServer.dll
     ip netns exec $GATEWAY_NS dotnet "$dll" "$accounts" > "$(dirname "$accounts")/authserver.log" 2>&1 &
+    echo $! > "$pidfile"
     for i in $(seq 100); do
         ip netns exec $CLIENT_NS bash -c "echo > /dev/tcp/$GATEWAY_IP/8445" 2>/dev/null && exit 0
         sleep 0.2
@@ -48,7 +55,7 @@ down)
     ip netns del $GATEWAY_NS 2>/dev/null || true
     ;;
 *)
-    sed -n '2,9p' "$0"
+    sed -n '2,10p' "$0"
     exit 2
     ;;
 esac

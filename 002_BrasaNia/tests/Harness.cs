@@ -125,6 +125,9 @@ namespace DraleVik.Tests
 			Get<System.Windows.Forms.Timer>(form, "check_network").Stop();
 			form.Close();
 			form.Dispose();
+			// Mono's NotifyIcon(IContainer) does not join the container, so the form's Dispose leaves the
+			// tray icon to its finalizer, which may run after the X11 driver has gone.
+			Get<NotifyIcon>(form, "taskbar_ico").Dispose();
 			closer.Stop();
 		}
 	}
