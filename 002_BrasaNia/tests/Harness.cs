@@ -153,9 +153,9 @@ namespace DraleVik.Tests
 			return folder;
 		}
 
-		public static System.Diagnostics.Process Run(string folder)
+		public static System.Diagnostics.Process Run(string folder, string workingDirectory = null)
 		{
-			var start = new System.Diagnostics.ProcessStartInfo(System.IO.Path.Combine(folder, "DraleVik"), "DraleVik.exe") { WorkingDirectory = folder, UseShellExecute = false };
+			var start = new System.Diagnostics.ProcessStartInfo(System.IO.Path.Combine(folder, "DraleVik"), System.IO.Path.Combine(folder, "DraleVik.exe")) { WorkingDirectory = workingDirectory ?? folder, UseShellExecute = false };
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
 			return System.Diagnostics.Process.Start(start);
 		}

@@ -41,6 +41,22 @@ namespace DraleVik.Tests
 			Ui.Get<CheckBox>(form, "checkBox3").Checked = false;
 			Assert.Equal(0, new XmlCom.SettingsFunctions().LoadSetings().AutomaticReconnect);
 
+			// A user who may not write the machine-wide Run key: the key's folder read-only in this
+			// test's own mount namespace.
+			string folder = "/etc/mono/registry/LocalMachine/software/microsoft/windows/currentversion/run";
+			Program.Shell("mount --bind -o ro " + folder + " " + folder);
+			try
+			{
+				Ui.Get<CheckBox>(form, "checkBox1").Checked = true;
+				Ui.Call(form, "checkBox1_Click");
+				Assert.StartsWith("Start with windows could not be changed.", Ui.Messages.Last());
+				Assert.False(Ui.Get<CheckBox>(form, "checkBox1").Checked);
+			}
+			finally
+			{
+				Program.Shell("umount " + folder);
+			}
+
 			string run = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
 			Ui.Get<CheckBox>(form, "checkBox1").Checked = true;
 			Ui.Call(form, "checkBox1_Click");
@@ -85,7 +101,7 @@ namespace DraleVik.Tests
 			opass.Text = "wrongpw1";
 			Ui.Click(form, "button4");
 			Assert.Equal("Password verification has failed.", Ui.Messages.Last());
-			foreach (string[] typed in new[] { new[] { "short", "short" }, new[] { "changepw2", "changepw3" } })
+			foreach (string[] typed in new[] { new[] { "shrt", "shrt" }, new[] { "changepw2", "changepw3" } })
 			{
 				opass.Text = "changepw1";
 				npass.Text = typed[0];
@@ -98,9 +114,16 @@ namespace DraleVik.Tests
 			npass.Text = vpass.Text = "changepw2";
 			Ui.Click(form, "button4");
 			Assert.Contains("Password change successful.", Ui.Lines(form, "listChange"));
+			Assert.Equal("changepw2", new XmlCom.SettingsFunctions().LoadSetings().password);
+			Assert.Equal("changepw2", Ui.Get<TextBox>(form, "password").Text);
 
-			opass.Text = "changepw1";
+			// The next change starts from the new password; one the server no longer knows is refused.
+			opass.Text = "changepw2";
 			npass.Text = vpass.Text = "changepw3";
+			Ui.Click(form, "button4");
+			Assert.Contains("Password change successful.", Ui.Lines(form, "listChange"));
+			Ui.Get<XmlCom.XmlSettings>(form, "Settings").password = opass.Text = "changepw2";
+			npass.Text = vpass.Text = "changepw4";
 			Ui.Click(form, "button4");
 			Assert.Contains("Password change failed.", Ui.Lines(form, "listChange"));
 			Ui.Stop(form);

@@ -141,16 +141,18 @@ namespace DraleVik.Tests
 		[Fact]
 		public void D11_NewerVersionIsDownloadedStartedAndTheProgramExits()
 		{
+			// Started from another working directory, as the Run key's start would be.
 			string folder = Program.Folder(Ui.Account("updater01", "updatepw1"));
-			using (var program = Program.Run(folder))
+			string elsewhere = Directory.CreateDirectory(folder + "-elsewhere").FullName;
+			using (var program = Program.Run(folder, elsewhere))
 			{
 				Assert.True(program.WaitForExit(30000));
 				Assert.Equal(1, program.ExitCode);
 			}
 			Assert.True(File.Exists(Path.Combine(folder, "update.exe")));
-			for (int i = 0; i < 100 && !File.Exists(Path.Combine(folder, "updated.txt")); i++)
+			for (int i = 0; i < 100 && !File.Exists(Path.Combine(elsewhere, "updated.txt")); i++)
 				Thread.Sleep(100);
-			Assert.True(File.Exists(Path.Combine(folder, "updated.txt")));
+			Assert.True(File.Exists(Path.Combine(elsewhere, "updated.txt")));
 		}
 	}
 }

@@ -147,7 +147,7 @@ namespace DraleVik
       WebClient downloadClient = new WebClient();
       try
       {
-        downloadClient.DownloadFile(RequireInfo.UpdateUrl,"update.exe");
+        downloadClient.DownloadFile(RequireInfo.UpdateUrl,Application.StartupPath + "\\update.exe");
 
         Process updloader = new Process();
         updloader.StartInfo.FileName = Application.StartupPath + "\\update.exe";
@@ -1219,7 +1219,7 @@ namespace DraleVik
 			}
 			
 			//AuthServer
-			if(AuthServer.Text.Length > 7)
+			if(AuthServer.Text.Length >= 7)
 			{
 				Lreply = new ListViewItem("AuthServer");
 				url = AuthServer.Text;
@@ -1683,14 +1683,22 @@ namespace DraleVik
 
 		private void checkBox1_Click(object sender, System.EventArgs e)
 		{
-			RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run",true);
-			if(checkBox1.Checked)
-				rk.SetValue("DraleVik", Application.ExecutablePath);
-			else
-				rk.DeleteValue("DraleVik");
+			try
+			{
+				RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run",true);
+				if(checkBox1.Checked)
+					rk.SetValue("DraleVik", Application.ExecutablePath);
+				else
+					rk.DeleteValue("DraleVik");
 
-			Microsoft.Win32.Registry.LocalMachine.Flush();
-			rk.Close();
+				Microsoft.Win32.Registry.LocalMachine.Flush();
+				rk.Close();
+			}
+			catch(Exception Err)
+			{
+				checkBox1.Checked = !checkBox1.Checked;
+				MessageBox.Show(this,"Start with windows could not be changed.\nError: "+Err.Message,"DraleVik",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+			}
 
 			XCOMM.SaveSettings(Settings);
 		}
@@ -1768,7 +1776,7 @@ namespace DraleVik
 			listChange.Items.Clear();
 			if((opass.TextLength > 0) && (opass.Text == Settings.password))
 			{
-				if((npass.TextLength > 5) && (npass.Text == vpass.Text))
+				if((npass.TextLength >= 5) && (npass.Text == vpass.Text))
 				{
 					button4.Enabled = false;
 					listChange.Items.Add("Sending new password....");
@@ -1785,6 +1793,9 @@ namespace DraleVik
 
 						if((PassChangeRes != null) && (PassChangeRes.Result == 1))
 						{
+              Settings.password = npass.Text;
+              password.Text = npass.Text;
+              XCOMM.SaveSettings(Settings);
               npass.Text = "";
               vpass.Text = "";
               opass.Text = "";
