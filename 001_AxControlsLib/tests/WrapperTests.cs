@@ -9,7 +9,7 @@ namespace AxControlsLib.Tests
     public class WrapperTests
     {
         [Fact]
-        public void A1_EffectChainAndEvents()
+        public void EffectChainAndEvents()
         {
             AxEffect effect = new AxEffect();
             EffectClass native = new EffectClass();
@@ -36,7 +36,7 @@ namespace AxControlsLib.Tests
         }
 
         [Fact]
-        public void A2_FreeCurvePoints()
+        public void FreeCurvePoints()
         {
             AxFreeCurveEdit curve = new AxFreeCurveEdit();
             ComHost.Attach(curve, new FreeCurveEditClass());
@@ -62,7 +62,7 @@ namespace AxControlsLib.Tests
         }
 
         [Fact]
-        public void A3_CurvesAndMasterPoints()
+        public void CurvesAndMasterPoints()
         {
             AxCurveEdit edit = new AxCurveEdit();
             CurveEditClass native = new CurveEditClass();
@@ -113,7 +113,7 @@ namespace AxControlsLib.Tests
         }
 
         [Fact]
-        public void A4_AxisPropertiesAndFallbacks()
+        public void AxisPropertiesAndFallbacks()
         {
             AxAxis axis = new AxAxis();
             axis.ForeColor = System.Drawing.Color.Red;
@@ -146,7 +146,7 @@ namespace AxControlsLib.Tests
         }
 
         [Fact]
-        public void A5_DropSelectOptions()
+        public void DropSelectOptions()
         {
             AxDropSelect drop = new AxDropSelect();
             DropSelectClass native = new DropSelectClass();
@@ -173,7 +173,7 @@ namespace AxControlsLib.Tests
         }
 
         [Fact]
-        public void A6_ButtonsStateAndPresses()
+        public void ButtonsStateAndPresses()
         {
             ButtonClass loopedNative = new ButtonClass(), undoNative = new ButtonClass();
             AxPlayLoopedButton looped = new AxPlayLoopedButton();
@@ -216,7 +216,7 @@ namespace AxControlsLib.Tests
         }
 
         [Fact]
-        public void A7_CubeDimensionsInOrder()
+        public void CubeDimensionsInOrder()
         {
             AxCube cube = new AxCube();
             object sender = null;
@@ -228,7 +228,7 @@ namespace AxControlsLib.Tests
         }
 
         [Fact]
-        public void A8_MembersBeforeAttachThrow()
+        public void MembersBeforeAttachThrow()
         {
             AxEffect effect = new AxEffect();
             AxHost.InvalidActiveXStateException get = Assert.Throws<AxHost.InvalidActiveXStateException>(() => effect.Selection);

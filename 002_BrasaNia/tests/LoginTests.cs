@@ -9,7 +9,7 @@ namespace DraleVik.Tests
 	public class LoginTests
 	{
 		[Fact]
-		public void D2_EnterNetworkChecksThenConnects()
+		public void EnterNetworkChecksThenConnects()
 		{
 			string browserLog = Environment.GetEnvironmentVariable("IEXPLORE_LOG");
 			File.Delete(browserLog);
@@ -43,7 +43,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D3_RefreshKeepsSessionAndRefusedSessionReconnects()
+		public void RefreshKeepsSessionAndRefusedSessionReconnects()
 		{
 			var settings = Ui.Account("plain01", "plainpw1");
 			settings.AutomaticReconnect = 1;
@@ -66,7 +66,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D4_DisconnectStopsKeepAlive()
+		public void DisconnectStopsKeepAlive()
 		{
 			MainForm form = Ui.Start(Ui.Account("plain01", "plainpw1"));
 			Ui.Click(form, "enter_network");
@@ -80,7 +80,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D9_LaunchTvListsChannels()
+		public void LaunchTvListsChannels()
 		{
 			MainForm form = Ui.Start(Ui.Account("extras01", "extraspw1"));
 			Ui.Click(form, "enter_network");
@@ -96,7 +96,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D9_EmptyTvListIsReported()
+		public void EmptyTvListIsReported()
 		{
 			MainForm form = Ui.Start(Ui.Account("notv001", "notvpw1"));
 			Ui.Click(form, "enter_network");

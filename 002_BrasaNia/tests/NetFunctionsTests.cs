@@ -10,7 +10,7 @@ namespace DraleVik.Tests
 	public class NetFunctionsTests
 	{
 		[Fact]
-		public void N1_NetworkInfoOfTheEthernetCard()
+		public void NetworkInfoOfTheEthernetCard()
 		{
 			NetIFace card = new NetFunctions().GetNetworkInfo().Cast<NetIFace>().Single();
 			Assert.Equal("eth0", card.InterfaceName);
@@ -23,7 +23,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void N2_N3_SetIpSettingsChangesTheCardThatHoldsTheOldAddress()
+		public void SetIpSettingsChangesTheCardThatHoldsTheOldAddress()
 		{
 			ManagementObject card = new ManagementClass("Win32_NetworkAdapterConfiguration").GetInstances().Cast<ManagementObject>().Single(c => (bool)c["IPEnabled"]);
 			string old = ((string[])card["IPAddress"])[0];
@@ -42,7 +42,7 @@ namespace DraleVik.Tests
 			{
 				Console.SetOut(console);
 				// What the WMI stand-in keeps lasts for the process: the card gets its address back
-				// for the program's own push (D11).
+				// for the program's own push of IP settings.
 				net.SetIpSettings("10.77.0.30", old, ((string[])card["IPSubnet"])[0], ((string[])card["DefaultIPGateway"])[0], "10.77.0.1", "10.77.0.1");
 			}
 			string[] lines = printed.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None);

@@ -8,7 +8,7 @@ namespace DraleVik.Tests
 	public class SettingsTests
 	{
 		[Fact]
-		public void D5_TestConnectionReportsNetwork()
+		public void TestConnectionReportsNetwork()
 		{
 			MainForm form = Ui.Start(Ui.Account("plain01", "plainpw1"));
 			Ui.Click(form, "test");
@@ -31,7 +31,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D6_ApplicationSettingsAreSaved()
+		public void ApplicationSettingsAreSaved()
 		{
 			MainForm form = Ui.Start(Ui.Account("plain01", "plainpw1"));
 			foreach (string box in new[] { "checkBox2", "checkBox4", "checkBox11", "checkBox3" })
@@ -68,7 +68,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D7_AlternateServerSaveAndRemove()
+		public void AlternateServerSaveAndRemove()
 		{
 			var settings = Ui.Account("plain01", "plainpw1");
 			settings.AlternateAuthServer = "10.77.0.1";
@@ -94,7 +94,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D8_ChangePassword()
+		public void ChangePassword()
 		{
 			MainForm form = Ui.Start(Ui.Account("changer01", "changepw1"));
 			TextBox opass = Ui.Get<TextBox>(form, "opass"), npass = Ui.Get<TextBox>(form, "npass"), vpass = Ui.Get<TextBox>(form, "vpass");
@@ -130,7 +130,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D10_TrayShowsHidesAndAsksBeforeExit()
+		public void TrayShowsHidesAndAsksBeforeExit()
 		{
 			MainForm form = Ui.Start(Ui.Account("plain01", "plainpw1"));
 			ToolStripItem show = Ui.Get<ContextMenuStrip>(form, "taskbar_menu").Items[0];

@@ -9,7 +9,7 @@ namespace DraleVik.Tests
 	public class StartTests
 	{
 		[Fact]
-		public void D1_StartFillsWindowFromSettingsAndGateway()
+		public void StartFillsWindowFromSettingsAndGateway()
 		{
 			var settings = Ui.Account("plain01", "plainpw1");
 			settings.ShowPopups = 1;
@@ -27,7 +27,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D1_SavedAlternateServerComesFirst()
+		public void SavedAlternateServerComesFirst()
 		{
 			var settings = Ui.Account("plain01", "plainpw1");
 			settings.AlternateAuthServer = "127.0.0.1";
@@ -38,7 +38,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D1_ConnectOnStartupAndStartMinimized()
+		public void ConnectOnStartupAndStartMinimized()
 		{
 			var settings = Ui.Account("plain01", "plainpw1");
 			settings.ConnectOnStart = 1;
@@ -50,7 +50,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D1_NoUserOrPasswordIsReported()
+		public void NoUserOrPasswordIsReported()
 		{
 			MainForm form = Ui.Start(Ui.Account(null, null));
 			Assert.Contains("Please set your user and password.", Ui.Messages);
@@ -59,7 +59,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D1_NoCardAndNoGatewayAreReported()
+		public void NoCardAndNoGatewayAreReported()
 		{
 			Program.Shell("ip link set eth0 netns dv-gateway");
 			try
@@ -88,7 +88,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D1_SecondStartSaysSoAndExits()
+		public void SecondStartSaysSoAndExits()
 		{
 			string folder = Program.Folder(Ui.Account("plain01", "plainpw1"));
 			var first = Program.Run(folder);
@@ -112,7 +112,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D11_ServerPushesIpSettingsAlternateServerAndCardWatch()
+		public void ServerPushesIpSettingsAlternateServerAndCardWatch()
 		{
 			MainForm form = Ui.Start(Ui.Account("pusher01", "pusherpw1"));
 			var lines = Ui.Lines(form);
@@ -139,7 +139,7 @@ namespace DraleVik.Tests
 		}
 
 		[Fact]
-		public void D11_NewerVersionIsDownloadedStartedAndTheProgramExits()
+		public void NewerVersionIsDownloadedStartedAndTheProgramExits()
 		{
 			// Started from another working directory, as the Run key's start would be.
 			string folder = Program.Folder(Ui.Account("updater01", "updatepw1"));
