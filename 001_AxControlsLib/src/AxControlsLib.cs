@@ -313,8 +313,7 @@ namespace AxControlsLib{
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetNumberOfPoints", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short e = this.ocx.GetNumberOfPoints();
-            return e;
+            return this.ocx.GetNumberOfPoints();
         }
         
         /// <summary>
