@@ -24,8 +24,8 @@ namespace BrasaNia
                 // whole adapter from the result even if its other addresses are complete.
                 bool add = true;
                 NetIFace iFace = new NetIFace();
-                iFace.InterfaceDescription = netInterface.Description.ToString();
-                iFace.InterfaceName = netInterface.Name.ToString();
+                iFace.InterfaceDescription = netInterface.Description;
+                iFace.InterfaceName = netInterface.Name;
                 // Speed is reported in bits per second, so 100000000 becomes 100 and 1000000000
                 // becomes 1000 (integer division, no rounding up).
                 iFace.InterfaceSpeed = netInterface.Speed / (1000 * 1000); // in Mbit/sec
@@ -99,14 +99,9 @@ namespace BrasaNia
                     {
                         try
                         {
-                            ManagementBaseObject newip = null;
-                            ManagementBaseObject setDNS = null;
-                            ManagementBaseObject setGateway = null;
-                            ManagementBaseObject enableStatic = null;
-                            ManagementBaseObject disableStatic = null;
-                            newip = mo.GetMethodParameters("EnableStatic");
-                            setGateway = mo.GetMethodParameters("SetGateways");
-                            setDNS = mo.GetMethodParameters("SetDNSServerSearchOrder");
+                            ManagementBaseObject newip = mo.GetMethodParameters("EnableStatic");
+                            ManagementBaseObject setGateway = mo.GetMethodParameters("SetGateways");
+                            ManagementBaseObject setDNS = mo.GetMethodParameters("SetDNSServerSearchOrder");
                             Console.WriteLine(setDNS.ToString());
                             // Set Gateway
                             setGateway["DefaultIPGateway"] = new string[] { Gateway };
@@ -123,9 +118,9 @@ namespace BrasaNia
                             // Address and mask go first, then the gateway, then DNS. The return
                             // objects are not inspected, so true means only that the three WMI
                             // calls raised no exception, not that Windows accepted the values.
-                            enableStatic = mo.InvokeMethod("EnableStatic", newip, null);
-                            setGateway = mo.InvokeMethod("SetGateways", setGateway, null);
-                            disableStatic = mo.InvokeMethod("SetDNSServerSearchOrder", setDNS, null);
+                            mo.InvokeMethod("EnableStatic", newip, null);
+                            mo.InvokeMethod("SetGateways", setGateway, null);
+                            mo.InvokeMethod("SetDNSServerSearchOrder", setDNS, null);
                             return true;
                         }
                         catch (Exception ex)
