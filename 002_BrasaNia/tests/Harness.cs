@@ -106,7 +106,7 @@ namespace DraleVik.Tests
 			{
 				Application.DoEvents();
 				Thread.Sleep(20);
-				bool busy = new[] { "BgWk", "BgConnector", "GgConnector" }.Any(w => Get<BackgroundWorker>(form, w).IsBusy);
+				bool busy = new[] { "BgWk", "BgConnector", "BgUpdater" }.Any(w => Get<BackgroundWorker>(form, w).IsBusy);
 				if (!busy && (until == null || until()))
 				{
 					Application.DoEvents();

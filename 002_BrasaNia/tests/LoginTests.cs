@@ -37,7 +37,7 @@ namespace DraleVik.Tests
 			Assert.True(Ui.Get<Button>(form, "NetworkLogout").Enabled);
 			Assert.Equal("http://www.provider.example/notice", File.ReadAllText(browserLog).Trim());
 			Assert.True(Ui.Get<Button>(form, "button5").Enabled);
-			Assert.True(Ui.Get<ContextMenuStrip>(form, "taskbar_menu").Items[1].Enabled);
+			Assert.True(Ui.Get<ToolStripMenuItem>(form, "taskbar_tv").Enabled);
 			Assert.Equal("extraspw1", new XmlCom.SettingsFunctions().LoadSetings().password);
 			Ui.Stop(form);
 		}
@@ -89,7 +89,7 @@ namespace DraleVik.Tests
 			ListView channels = tv.Controls.OfType<ListView>().Single();
 			Assert.Equal(new[] { "News udp://239.1.1.1:1234", "Sport udp://239.1.1.2:1234" },
 				channels.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
-			Ui.Get<ContextMenuStrip>(form, "taskbar_menu").Items[1].PerformClick();
+			Ui.Get<ToolStripMenuItem>(form, "taskbar_tv").PerformClick();
 			Assert.Single(Application.OpenForms.Cast<Form>().Where(f => f is Tv));
 			Application.OpenForms.Cast<Form>().Single(f => f is Tv).Close();
 			Ui.Stop(form);

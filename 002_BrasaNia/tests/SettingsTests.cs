@@ -133,7 +133,7 @@ namespace DraleVik.Tests
 		public void TrayShowsHidesAndAsksBeforeExit()
 		{
 			MainForm form = Ui.Start(Ui.Account("plain01", "plainpw1"));
-			ToolStripItem show = Ui.Get<ContextMenuStrip>(form, "taskbar_menu").Items[0];
+			ToolStripItem show = Ui.Get<ToolStripMenuItem>(form, "showProgram");
 			show.PerformClick();
 			Assert.False(form.Visible);
 			Assert.Equal("Show Program", show.Text);
@@ -151,11 +151,11 @@ namespace DraleVik.Tests
 			Assert.Empty(messages.Items);
 
 			Ui.Answer = DialogResult.No;
-			Ui.Get<ContextMenuStrip>(form, "taskbar_menu").Items[2].PerformClick();
+			Ui.Get<ToolStripMenuItem>(form, "exitProgram").PerformClick();
 			Assert.Equal("If you close this aplication you will loose internet conectivity.\nAre you sure?", Ui.Messages.Single());
 			Assert.False(Ui.Get<bool>(form, "closing"));
 			Ui.Answer = DialogResult.Yes;
-			Ui.Get<ContextMenuStrip>(form, "taskbar_menu").Items[2].PerformClick();
+			Ui.Get<ToolStripMenuItem>(form, "exitProgram").PerformClick();
 			Assert.True(Ui.Get<bool>(form, "closing"));
 			Ui.Stop(form);
 		}

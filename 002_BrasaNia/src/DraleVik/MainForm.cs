@@ -49,7 +49,7 @@ namespace DraleVik
 
 		private BackgroundWorker BgWk = new BackgroundWorker();
 		private BackgroundWorker BgConnector = new BackgroundWorker();
-		private BackgroundWorker GgConnector = new BackgroundWorker();
+		private BackgroundWorker BgUpdater = new BackgroundWorker();
 		private System.Windows.Forms.Timer check_network;
 		private bool closing = false;
 		private bool AuthEnabled = true;
@@ -116,8 +116,8 @@ namespace DraleVik
 			BgConnector.DoWork += new DoWorkEventHandler(GateConnect);
 			BgConnector.RunWorkerCompleted += new RunWorkerCompletedEventHandler(GateConnect_Complete);
 
-			GgConnector.DoWork += new DoWorkEventHandler(DownloadUpdates);
-			GgConnector.RunWorkerCompleted += new RunWorkerCompletedEventHandler(DownloadUpdates_Complete);
+			BgUpdater.DoWork += new DoWorkEventHandler(DownloadUpdates);
+			BgUpdater.RunWorkerCompleted += new RunWorkerCompletedEventHandler(DownloadUpdates_Complete);
 			
 			//Load settings from file and populate form.
       Settings = XCOMM.LoadSetings();
@@ -138,7 +138,7 @@ namespace DraleVik
 
       ServerMsg.Items.Add("Checking for updates...");
       ServerMsg.Items.Add("Please wait.");
-      GgConnector.RunWorkerAsync();
+      BgUpdater.RunWorkerAsync();
 		}
 
 		private void DownloadUpd(string url)
@@ -204,17 +204,14 @@ namespace DraleVik
 			if((Settings.username != null) && (Settings.password != null))
 			{
 				System.Net.ServicePointManager.CertificatePolicy = new Policy();
-                XmlSerializer serializer = null;
-				XmlTextReader Xrt;
-                string RequireUrl;
-                RequireUrl = "https://" + AuthServer.Text + ":8445/userlogin.php?op=R3qu1r31nf0&username=" + Settings.username + "&password=" + Settings.password + "&version=" + Application.ProductVersion + "&AlternateAuthServer=" + Settings.AlternateAuthServer + "&WindowsVersion=Xp";
+                string RequireUrl = "https://" + AuthServer.Text + ":8445/userlogin.php?op=R3qu1r31nf0&username=" + Settings.username + "&password=" + Settings.password + "&version=" + Application.ProductVersion + "&AlternateAuthServer=" + Settings.AlternateAuthServer + "&WindowsVersion=Xp";
 
 				try
 				{
 					
-					Xrt = new XmlTextReader(RequireUrl);					
+					XmlTextReader Xrt = new XmlTextReader(RequireUrl);					
 					Xrt.DtdProcessing = DtdProcessing.Prohibit;
-                    serializer = new XmlSerializer(typeof(XmlRequireInfo));
+                    XmlSerializer serializer = new XmlSerializer(typeof(XmlRequireInfo));
                     RequireInfo = (XmlRequireInfo)serializer.Deserialize(Xrt);
                     Xrt.Close();
 
@@ -330,7 +327,7 @@ namespace DraleVik
       // Hide the window if start minimized is set.
       if(Settings.StartMinimized == 1)
       {
-        taskbar_menu.Items[0].Text = "Show Program";
+        showProgram.Text = "Show Program";
 		this.Hide();
       }
 		}
@@ -1414,12 +1411,12 @@ namespace DraleVik
 		{
 			if(this.Visible)
 			{
-				taskbar_menu.Items[0].Text = "Show Program";
+				showProgram.Text = "Show Program";
 				this.Hide();	
 			}
 			else
 			{
-				taskbar_menu.Items[0].Text = "Hide Program";
+				showProgram.Text = "Hide Program";
 				this.Show();
 			}
 		}
@@ -1427,13 +1424,13 @@ namespace DraleVik
 		private void taskbar_ico_DoubleClick(object sender, System.EventArgs e)
 		{
 			this.Show();
-			taskbar_menu.Items[0].Text = "Hide Program";
+			showProgram.Text = "Hide Program";
 		}
 
 		private void taskbar_ico_Click(object sender, System.EventArgs e)
 		{
 			if(this.Visible)
-				taskbar_menu.Items[0].Text = "Hide Program";
+				showProgram.Text = "Hide Program";
 		}
 
 		private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
@@ -1442,7 +1439,7 @@ namespace DraleVik
 			{
 				if(e.CloseReason.ToString() == "UserClosing")
 					e.Cancel = true;
-				taskbar_menu.Items[0].Text = "Show Program";
+				showProgram.Text = "Show Program";
 				this.Hide();
 			}
 		}
@@ -1540,7 +1537,7 @@ namespace DraleVik
 				if(Login.TvListUrl != null)
 				{
 					button5.Enabled = true;
-					taskbar_menu.Items[1].Enabled = true;
+					taskbar_tv.Enabled = true;
 					TvListUrl = Login.TvListUrl;
 				}
 			}
@@ -1629,7 +1626,7 @@ namespace DraleVik
 				if(Login.TvListUrl != null)
 				{
 					button5.Enabled = true;
-					taskbar_menu.Items[1].Enabled = true;
+					taskbar_tv.Enabled = true;
 					TvListUrl = Login.TvListUrl;
 				}
 			}
@@ -1859,7 +1856,7 @@ namespace DraleVik
 			}
 			catch(Exception err)
 			{
-				MessageBox.Show(this,err.Message.ToString()+"\n"+err.StackTrace.ToString(),"DraleVik",MessageBoxButtons.OK,MessageBoxIcon.Information);
+				MessageBox.Show(this,err.Message+"\n"+err.StackTrace,"DraleVik",MessageBoxButtons.OK,MessageBoxIcon.Information);
 			}
 		}
 		private void button5_Click(object sender, System.EventArgs e)
