@@ -18,15 +18,15 @@ mkdir -p /etc/mono/registry/LocalMachine/software/microsoft/windows/currentversi
 # A fresh copy of the test accounts for the auth server stand-in, with the update it serves:
 # a program that leaves updated.txt where it is started.
 work=$(mktemp -d)
-cp 002_BrasaNia/tests/data/accounts.json "$work/"
+cp BrasaNia/tests/data/accounts.json "$work/"
 echo 'class Update { static void Main() { System.IO.File.WriteAllText("updated.txt", "updated"); } }' > "$work/update.cs"
 mcs -out:"$work/update-payload.exe" "$work/update.cs" >/dev/null
 stubs/provider-net.sh up
 stubs/provider-net.sh server "$work/accounts.json"
 
 status=0
-(cd 001_AxControlsLib/tests/bin/Debug/net48 && mono "$runner" AxControlsLib.Tests.dll) | tee "$work/ax.log" || status=1
-(cd 002_BrasaNia/tests/bin/Debug/net48 && PATH="$root/stubs/bin:$PATH" IEXPLORE_LOG="$work/iexplore.log" MONO_IOMAP=all \
+(cd AxControlsLib/tests/bin/Debug/net48 && mono "$runner" AxControlsLib.Tests.dll) | tee "$work/ax.log" || status=1
+(cd BrasaNia/tests/bin/Debug/net48 && PATH="$root/stubs/bin:$PATH" IEXPLORE_LOG="$work/iexplore.log" MONO_IOMAP=all \
     "$root/stubs/provider-net.sh" run mono "$runner" DraleVik.Tests.dll) | tee "$work/dralevik.log" || status=1
 
 kill "$(cat "$work/authserver.pid")"

@@ -6,7 +6,7 @@
 # copy of mono named DraleVik so that Mono names the process DraleVik, as Windows would.
 set -eu
 root=$(cd "$(dirname "$0")/.." && pwd)
-bin=$root/002_BrasaNia/src/DraleVik/bin/Debug/net48
+bin=$root/BrasaNia/src/DraleVik/bin/Debug/net48
 state=$root/stubs/AuthServer/bin
 [ -f "$bin/DraleVik.exe" ] && [ -f "$state/Debug/net10.0/AuthServer.dll" ] || dotnet build "$root/DraleVik.slnx" -v q -nologo
 mkdir -p /etc/mono/registry/LocalMachine/software/microsoft/windows/currentversion/run
